@@ -1,0 +1,57 @@
+using UnityEngine;
+
+[System.Serializable]
+public class HoopControllerMS : MonoBehaviour {
+
+	private float topmargin;
+	private float bottommargin;
+	private bool hitmargintop;
+	private bool hitmarginbottom;	
+	public Material[] floormaterial;
+	
+	public HoopControllerMS() {
+	}
+	
+	public virtual void Start () {
+	    // moveHoop runs at once and then every 0.13 seconds. The step per call is the same on
+	    // every level, so this interval sets this level's hoop speed.
+	    InvokeRepeating("moveHoop", 0,.13f);
+	}
+	
+	public virtual void Update () {
+	}
+	
+	public virtual  void moveHoop (){
+		var check = true;
+		var currentpos = 0f;
+		currentpos = transform.position.y;
+		topmargin = 1;
+		bottommargin = -9;
+		// The flags latch, so the hoop bounces between y 1 and -9. Neither flag is set until a
+		// margin is first reached.
+		if (!(currentpos < topmargin)) {
+			hitmargintop = true;
+			hitmarginbottom = false;
+		}
+		if (!(currentpos > bottommargin)) {
+			hitmargintop = false;
+			hitmarginbottom = true;
+		}
+		if (hitmargintop == check) {
+			// floormaterial needs at least two entries: index 1 while moving down, index 0 while
+			// moving up.
+			GameObject.FindGameObjectWithTag("wall").renderer.material = floormaterial[1];
+			GameObject.FindGameObjectWithTag("ceiling").renderer.material = floormaterial[1];
+			GameObject.FindGameObjectWithTag("sf").renderer.material = floormaterial[1];
+			transform.Translate(Vector3.down * 5 * Time.deltaTime);
+		}
+		if (hitmarginbottom == check) {
+			GameObject.FindGameObjectWithTag("wall").renderer.material = floormaterial[0];
+			GameObject.FindGameObjectWithTag("ceiling").renderer.material = floormaterial[0];
+			GameObject.FindGameObjectWithTag("sf").renderer.material = floormaterial[0];
+			transform.Translate(Vector3.up * 5 * Time.deltaTime);
+		}
+
+	}
+
+}
