@@ -93,7 +93,7 @@ for( int i2 = 0; i2 < (playerNames.Length - 1);  i2++)
         }
  }
 }
-		for(int i3 = 0; i3<Scores.Length-1;i3++)
+		for(int i3 = 0; i3<Scores.Length;i3++)
      		{
 		GUI.Label(new Rect(camStartX-200,camStartY+20*i3,200,100),(" "+Scores[i3]));
 		GUI.Label(new Rect(camStartX-350,camStartY+20*i3,200,100),(" "+ playerNames[i3]));
@@ -154,7 +154,7 @@ for( int i2 = 0; i2 < (playerNames.Length - 1);  i2++)
         }
  }
 }
-		for(int i3 = 0; i3<Scores.Length-1;i3++)
+		for(int i3 = 0; i3<Scores.Length;i3++)
      		{
 		GUI.Label(new Rect(camStartX+30,camStartY+20*i3,200,100),(" "+Scores[i3]));
 		GUI.Label(new Rect(camStartX-120,camStartY+20*i3,200,100),(" "+ playerNames[i3]));
@@ -215,7 +215,7 @@ for( int i2 = 0; i2 < (playerNames.Length - 1);  i2++)
         }
  }
 }
-		for(int i3 = 0; i3<Scores.Length-1;i3++)
+		for(int i3 = 0; i3<Scores.Length;i3++)
      		{
 		GUI.Label(new Rect(camStartX+250,camStartY+20*i3,200,100),(" "+Scores[i3]));
 		GUI.Label(new Rect(camStartX+100,camStartY+20*i3,200,100),(" "+ playerNames[i3]));
