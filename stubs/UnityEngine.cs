@@ -34,7 +34,7 @@ namespace UnityEngine {
 			foreach (var s in scripts) Call(s, "Update");
 			invokes.RemoveAll(i => !objects.Contains(i.owner.gameObject));
 			foreach (var i in invokes.ToList()) {
-				for (; i.due <= now && objects.Contains(i.owner.gameObject); i.due += i.rate) Call(i.owner, i.method);
+				for (; i.due <= now; i.due += i.rate) Call(i.owner, i.method);
 			}
 			GUI.drawn.Clear();
 			foreach (var s in scripts) Call(s, "OnGUI");
