@@ -13,10 +13,9 @@ public class CannonControllerHS : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		var movement = 0f;
 		// Either Shift key overrides the Horizontal axis with full speed. Right Shift wins if both
 		// are held.
-		movement = 1000 * Input.GetAxis("Horizontal") * Time.deltaTime;
+		var movement = 1000 * Input.GetAxis("Horizontal") * Time.deltaTime;
 			if (Input.GetKey(KeyCode.LeftShift)) {
 				movement = -1000 * Time.deltaTime;
 			}
@@ -25,24 +24,20 @@ public class CannonControllerHS : MonoBehaviour {
 			}
 			transform.Translate(Vector3.right * movement * Time.deltaTime);
 			
-		var position = 0f;
-		
-		position = transform.position.x;
+		var position = transform.position.x;
 		
 		// The margins are the world x of the screen's left and right edges. The cannon is clamped
 		// 30 units inside the left edge and 10 inside the right.
 		leftmargin = Camera.main.ScreenToWorldPoint(new Vector3(0,0,0)).x;
 		rightmargin = Camera.main.ScreenToWorldPoint(new Vector3(Screen.width,0,0)).x;
 		if (!(position > leftmargin + 30)) {
-			var temp = leftmargin + 30 ;
 			var vec = transform.position;
-			vec.x = temp;
+			vec.x = leftmargin + 30;
 			transform.position = vec;
 		}
 		if (!(position < rightmargin - 10)) {
-			var temp1 = rightmargin - 10 ;
 			var vec2 = transform.position;
-			vec2.x = temp1;
+			vec2.x = rightmargin - 10;
 			transform.position = vec2;
 			
 		}

@@ -24,8 +24,7 @@ public class CannonShootingController : MonoBehaviour {
 			// local up.
 			amountOfForce += Time.deltaTime;
 		} else if (Input.GetKeyUp("space")) {
-			Rigidbody tempcannonBall = null;
-			tempcannonBall = (Rigidbody) Instantiate(cannonBall, transform.position, transform.rotation);
+			Rigidbody tempcannonBall = (Rigidbody) Instantiate(cannonBall, transform.position, transform.rotation);
 			
 			tempcannonBall.AddRelativeForce(Vector3.up * (amountOfForce * 1000));
 		} else {

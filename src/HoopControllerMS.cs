@@ -22,9 +22,7 @@ public class HoopControllerMS : MonoBehaviour {
 	}
 	
 	public virtual  void moveHoop (){
-		var check = true;
-		var currentpos = 0f;
-		currentpos = transform.position.y;
+		var currentpos = transform.position.y;
 		topmargin = 1;
 		bottommargin = -9;
 		// The flags latch, so the hoop bounces between y 1 and -9. Neither flag is set until a
@@ -37,7 +35,7 @@ public class HoopControllerMS : MonoBehaviour {
 			hitmargintop = false;
 			hitmarginbottom = true;
 		}
-		if (hitmargintop == check) {
+		if (hitmargintop) {
 			// floormaterial needs at least two entries: index 1 while moving down, index 0 while
 			// moving up.
 			GameObject.FindGameObjectWithTag("wall").renderer.material = floormaterial[1];
@@ -45,7 +43,7 @@ public class HoopControllerMS : MonoBehaviour {
 			GameObject.FindGameObjectWithTag("sf").renderer.material = floormaterial[1];
 			transform.Translate(Vector3.down * 5 * Time.deltaTime);
 		}
-		if (hitmarginbottom == check) {
+		if (hitmarginbottom) {
 			GameObject.FindGameObjectWithTag("wall").renderer.material = floormaterial[0];
 			GameObject.FindGameObjectWithTag("ceiling").renderer.material = floormaterial[0];
 			GameObject.FindGameObjectWithTag("sf").renderer.material = floormaterial[0];

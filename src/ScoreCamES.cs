@@ -57,8 +57,7 @@ public class ScoreCamES : MonoBehaviour {
 		// belongs to index i of the other.
 		var Scores = PlayerPrefsX.GetIntArray("Scores2");
 		var playerNames = PlayerPrefsX.GetStringArray("playerNames2");
-		var i = 0;
-		for (i = 0; i < Scores.Length; i++) {
+		for (var i = 0; i < Scores.Length; i++) {
 			if (score > highscore && playername == playerNames[i]) {
 				Scores[i] = score;
 			}
@@ -76,8 +75,7 @@ public class ScoreCamES : MonoBehaviour {
 		foreach (var i2 in Scores) scores.Add(i2);
 		
 		highscore = 0;
-		var i = 0;
-		for (i = 0; i < Scores.Length; i++) {
+		for (var i = 0; i < Scores.Length; i++) {
 			// If a name is stored more than once, the last match sets highscore.
 			if (playername == playerNames[i]) {
 				highscore = Scores[i];
