@@ -64,17 +64,17 @@ public class MenuController : MonoBehaviour
 		arrays2= new UnityScript.Lang.Array[]{arrays,arrays1};
 		
 		int i;
-		for(i = 0; (i < (arrays as UnityScript.Lang.Array).length-1);i+=1 )
+		for(i = 0; (i < arrays.length-1);i+=1 )
 		{
-				arrays2[i] = new object[]{(arrays as UnityScript.Lang.Array)[i],(arrays1 as UnityScript.Lang.Array)[i]};
+				arrays2[i] = new object[]{arrays[i],arrays1[i]};
 		
 		}
 		
 		bool ismove;
 		string strw;
-		float numw;
+		int numw;
 		ismove =true;
-		while((  ismove))
+		while(ismove)
 {
 
 ismove =false;
@@ -88,7 +88,7 @@ for( int i2 = 0; i2 < (playerNames.Length - 1);  i2++)
              playerNames[i2+1] = playerNames[i2];
              Scores[i2+1] = Scores[i2];
              playerNames[i2] = strw;
-             Scores[i2] = (int)numw;
+             Scores[i2] = numw;
              ismove = true;
         }
  }
@@ -125,17 +125,17 @@ for( int i2 = 0; i2 < (playerNames.Length - 1);  i2++)
 		arrays2= new UnityScript.Lang.Array[]{arrays,arrays1};
 		
 		int i;
-		for(i = 0; (i < (arrays as UnityScript.Lang.Array).length-1);i+=1 )
+		for(i = 0; (i < arrays.length-1);i+=1 )
 		{
-				arrays2[i] = new object[]{(arrays as UnityScript.Lang.Array)[i],(arrays1 as UnityScript.Lang.Array)[i]};
+				arrays2[i] = new object[]{arrays[i],arrays1[i]};
 		
 		}
 		
 		bool ismove;
 		string strw;
-		float numw;
+		int numw;
 		ismove =true;
-		while((  ismove))
+		while(ismove)
 {
 
 ismove =false;
@@ -149,7 +149,7 @@ for( int i2 = 0; i2 < (playerNames.Length - 1);  i2++)
              playerNames[i2+1] = playerNames[i2];
              Scores[i2+1] = Scores[i2];
              playerNames[i2] = strw;
-             Scores[i2] = (int)numw;
+             Scores[i2] = numw;
              ismove = true;
         }
  }
@@ -186,17 +186,17 @@ for( int i2 = 0; i2 < (playerNames.Length - 1);  i2++)
 		arrays2= new UnityScript.Lang.Array[]{arrays,arrays1};
 		
 		int i;
-		for(i = 0; (i < (arrays as UnityScript.Lang.Array).length-1);i+=1 )
+		for(i = 0; (i < arrays.length-1);i+=1 )
 		{
-				arrays2[i] = new object[]{(arrays as UnityScript.Lang.Array)[i],(arrays1 as UnityScript.Lang.Array)[i]};
+				arrays2[i] = new object[]{arrays[i],arrays1[i]};
 		
 		}
 		
 		bool ismove;
 		string strw;
-		float numw;
+		int numw;
 		ismove =true;
-		while((  ismove))
+		while(ismove)
 {
 
 ismove =false;
@@ -210,7 +210,7 @@ for( int i2 = 0; i2 < (playerNames.Length - 1);  i2++)
              playerNames[i2+1] = playerNames[i2];
              Scores[i2+1] = Scores[i2];
              playerNames[i2] = strw;
-             Scores[i2] = (int)numw;
+             Scores[i2] = numw;
              ismove = true;
         }
  }

@@ -67,10 +67,9 @@ public class ScoreCamMS : MonoBehaviour {
 	public static  void loadScore (){
 		var Scores = PlayerPrefsX.GetIntArray("Scores1");
 		var playerNames = PlayerPrefsX.GetStringArray("playerNames1");
-		var names = new UnityScript.Lang.Array() ;
 		var scores = new List<int>();
 		
-		names = (UnityScript.Lang.Array)(System.Array)playerNames;
+		UnityScript.Lang.Array names = playerNames;
 		foreach (var i2 in Scores) scores.Add(i2);
 		
 		highscore = 0;
