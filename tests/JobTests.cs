@@ -7,7 +7,7 @@ using Xunit;
 // The engine's state is static, so the tests run one at a time.
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-// One test a job of shared/jobs.md, each a session of the start's commands on its own levels.
+// One test for each thing the game does, each a session of the start's commands on its own levels.
 public class JobTests {
 	const string Fire = "hold space 0.1\nwait 0.02";
 
